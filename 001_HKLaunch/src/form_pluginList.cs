@@ -1312,26 +1312,26 @@ namespace HKLaunch
 
 						if( values[3] != "\"\"" )
 						{
-							pluginDetail.Arg = this.getExceptDoubleQuote( values[3] );
+							pluginDetail.Argument = this.getExceptDoubleQuote( values[3] );
 						}
 						else
 						{
-							pluginDetail.Arg = "";
+							pluginDetail.Argument = "";
 						}
 
 						if( values[4] != "\"\"" )
 						{
-							pluginDetail.WorkingDir = this.getExceptDoubleQuote( values[4] );
+							pluginDetail.WorkingDirectory = this.getExceptDoubleQuote( values[4] );
 						}
 						else
 						{
-							pluginDetail.WorkingDir = "";
+							pluginDetail.WorkingDirectory = "";
 						}
 
 						// Only the exact text Disable after quote stripping marks the entry
 						// disabled; any other value, including different casing, leaves it
 						// enabled.
-						pluginDetail.Disable = this.getExceptDoubleQuote( values[5] ) == "Disable";
+						pluginDetail.Enable = this.getExceptDoubleQuote( values[5] ) != "Disable";
 
 						PluginStatus newPlugin = new PluginStatus( pluginDetail );
 

@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace HKLaunch {
+    static class Program {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            form_HKLaunch.Instance.readPlugins();
+            Application.Run(form_HKLaunch.Instance);
+        }
+    }
+}
