@@ -69,6 +69,7 @@ namespace HKLaunch.Tests
             {
                 try
                 {
+                    Application.ThreadException += (s, e) => m_error = e.Exception;
                     m_invoker = new Control();
                     m_invoker.CreateControl();
                     Form = form_HKLaunch.Instance;
@@ -96,7 +97,8 @@ namespace HKLaunch.Tests
             while (!condition())
             {
                 if (m_error != null) throw new Exception("UI thread failed", m_error);
-                if (sw.Elapsed.TotalSeconds > seconds) throw new TimeoutException("waiting for " + what);
+                if (sw.Elapsed.TotalSeconds > seconds)
+                    throw new TimeoutException("waiting for " + what + "; open: " + Do(f => string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + " " + x.Visible))));
                 Thread.Sleep(50);
             }
         }
@@ -147,6 +149,24 @@ namespace HKLaunch.Tests
             if (c is Button b) b.PerformClick(); else ((ToolStripItem)c).PerformClick();
         });
 
+        /// <summary>
+        /// Runs a dialog's OK handler alone. Mono closes a modal dialog as soon as a button with a
+        /// DialogResult is clicked, where Windows keeps it open when the handler sets None; a
+        /// refused input is checked this way.
+        /// </summary>
+        public void Ok(Form dialog) => Post(f => Call(dialog, "cmd_ok_Click", null, EventArgs.Empty));
+
+        /// <summary>Types a file name into the open file dialog and presses its Open button.</summary>
+        public void OpenFile(FileDialog dialog, string path)
+        {
+            Until(() => Do(f => Application.OpenForms.Cast<Form>().Any(x => x.Visible && x.GetType().Name == "DialogForm")), "the file dialog");
+            Post(f =>
+            {
+                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            });
+        }
+
         /// <summary>Presses a hotkey as Windows delivers it: WM_HOTKEY to the form's WndProc.</summary>
         public void HotKey(int id) => Post(f =>
         {
@@ -166,6 +186,8 @@ namespace HKLaunch.Tests
         {
             try
             {
+                // Windows frees the hotkeys of a window that is destroyed; the stand-in is told.
+                Do(f => { for (int id = 1; id < 100; id++) WindowsAPI.UnsetHotKey(f.Handle, id); });
                 for (int i = 0; i < 20 && m_thread.IsAlive; i++)
                 {
                     Post(f =>
