@@ -720,6 +720,23 @@ namespace HKLaunch {
 
             // プラグインファイル読込
             try {
+                // プラグインフォルダのDLLから、IHKPluginを実装したクラスを作る
+                if (Directory.Exists(PluginFolder)) {
+                    foreach (string dll in Directory.GetFiles(PluginFolder, "*.dll")) {
+                        tempPluginName = Path.GetFileName(dll);
+                        foreach (Type type in Assembly.LoadFrom(dll).GetExportedTypes()) {
+                            if (type.IsClass && !type.IsAbstract && typeof(IHKPlugin).IsAssignableFrom(type)) {
+                                IHKPlugin plugin = (IHKPlugin)Activator.CreateInstance(type);
+                                if (plugin is HKPluginBase) {
+                                    ((HKPluginBase)plugin).Initialize();
+                                }
+                                allPlugins.Add(plugin);
+                            }
+                        }
+                    }
+                }
+                tempPluginName = "";
+
                 PluginXML pluginxml = new PluginXML(this.PluginsXML, m_plugins);
                 if (File.Exists(pluginxml.XmlFilename)) {
                     XmlSerializer pluginSerializer = new XmlSerializer(typeof(PluginXML));
@@ -741,6 +758,17 @@ namespace HKLaunch {
                             m_plugins.Add(tempPlugin);
                         }
                     }
+                }
+
+                // どの項目にも対応しなかったプラグインは、トップレベルの新しい項目にする
+                foreach (IHKPlugin plugin in allPlugins) {
+                    PluginStatus newPlugin = new PluginStatus();
+                    newPlugin.Name = plugin.Name;
+                    // IsPlugin is set after Plugin, so the plugin keeps its own window style and
+                    // priority until they are edited.
+                    newPlugin.Plugin = plugin;
+                    newPlugin.IsPlugin = true;
+                    m_plugins.Add(newPlugin);
                 }
             } catch (Exception ex) {
                 throw new Exception(tempPluginName + Environment.NewLine + ex.Message);
