@@ -607,7 +607,7 @@ namespace HKLaunch
             // 入力チェック
 
             // 名前が入力されたかどうか
-            if (txt_name.ReadOnly && txt_name.Text.Length <= 0)
+            if (!txt_name.ReadOnly && txt_name.Text.Length <= 0)
             {
                 MessageBox.Show(Properties.Resources.MsgInputName, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txt_name.Focus();

@@ -338,8 +338,7 @@ namespace HKLaunch
 				// 追加
 				if( group )
 				{
-					// With group set, targetNode must not be null or this throws; callers pass
-					// null here only when the group node was not found.
+					// With group set, targetNode must not be null or this throws.
 					targetNode.Nodes.Add( newNode );
 				}
 				else if( targetNode == null )
@@ -744,7 +743,7 @@ namespace HKLaunch
 							{
 								targetGroupNode = this.findNode( newPlugin.GroupName, tree_plugins.Nodes );
 							}
-							addTreeNode( newPlugin, targetGroupNode, false, true );
+							addTreeNode( newPlugin, targetGroupNode, false, targetGroupNode != null );
 							m_pluginList.Add( newPlugin );
 						}
 					}
@@ -1211,7 +1210,7 @@ namespace HKLaunch
 						newPlugin.GroupName = "";
 					}
 
-					if( ( targetPlugin != null ) && !( targetPlugin is HKPlugin.IHKPluginGroup ) )
+					if( ( targetPlugin != null ) && ( !( targetPlugin.Plugin is HKPlugin.IHKPluginGroup ) || ( ( e.KeyState & 4 ) == 4 ) ) )
 					{
 						m_pluginList.Insert( m_pluginList.IndexOf( targetPlugin ) + 1, newPlugin ); //ターゲットの後ろに追加
 					}
