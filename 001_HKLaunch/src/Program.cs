@@ -9,7 +9,6 @@ namespace HKLaunch {
         [STAThread]
         static void Main() {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             form_HKLaunch.Instance.readPlugins();
             Application.Run(form_HKLaunch.Instance);
         }
