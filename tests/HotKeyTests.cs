@@ -37,11 +37,10 @@ namespace HKLaunch.Tests
             string home = Launcher.NewHome();
             string output = Path.Combine(home, "out.txt");
             string script = Launcher.Script(home, "run.sh", output);
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "plugins.xml"), "<PluginXML><Plugins>"
-                + Launcher.Entry("Run", PluginType.Exe, script, "<Argument>hot</Argument><HotKey>F6</HotKey>")
+            Launcher.Write(home, null,
+                Launcher.Entry("Run", PluginType.Exe, script, "<Argument>hot</Argument><HotKey>F6</HotKey>")
                 + Launcher.Entry("Tools", PluginType.Group, "", "<HotKey>F7</HotKey>")
-                + Launcher.Entry("Inner", PluginType.Exe, "/bin/true", "<GroupName>Tools</GroupName>")
-                + "</Plugins></PluginXML>");
+                + Launcher.Entry("Inner", PluginType.Exe, "/bin/true", "<GroupName>Tools</GroupName>"));
             using (var app = new Launcher(home))
             {
                 app.WaitShown();
@@ -61,10 +60,7 @@ namespace HKLaunch.Tests
             string home = Launcher.NewHome();
             string output = Path.Combine(home, "out.txt");
             string script = Launcher.Script(home, "run.sh", output);
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "HKLaunch.xml"), "<Setting>" + LauncherKeys + "</Setting>");
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "plugins.xml"), "<PluginXML><Plugins>"
-                + Launcher.Entry("Run", PluginType.Exe, script, "<HotKey>F6</HotKey>")
-                + "</Plugins></PluginXML>");
+            Launcher.Write(home, LauncherKeys, Launcher.Entry("Run", PluginType.Exe, script, "<HotKey>F6</HotKey>"));
             using (var app = new Launcher(home))
             {
                 app.WaitShown();
@@ -143,11 +139,10 @@ namespace HKLaunch.Tests
             string home = Launcher.NewHome();
             string log = Path.Combine(home, "explorer.log");
             Environment.SetEnvironmentVariable("EXPLORER_LOG", log);
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "plugins.xml"), "<PluginXML><Plugins>"
-                + Launcher.Entry("Plain", PluginType.Folder, home)
+            Launcher.Write(home, null,
+                Launcher.Entry("Plain", PluginType.Folder, home)
                 + Launcher.Entry("Docs", PluginType.Folder, "", $"<SpecialFolder>{Environment.SpecialFolder.Personal}</SpecialFolder>")
-                + Launcher.Entry("Tree", PluginType.Folder, home, "<VisibleFolderTree>true</VisibleFolderTree>")
-                + "</Plugins></PluginXML>");
+                + Launcher.Entry("Tree", PluginType.Folder, home, "<VisibleFolderTree>true</VisibleFolderTree>"));
             using (var app = new Launcher(home))
             {
                 app.WaitShown();

@@ -34,9 +34,15 @@ namespace HKLaunch.Tests
         {
             string home = Path.Combine(Path.GetTempPath(), "hkl-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(home, "HKLaunch"));
+            Write(home, settingXml, pluginsXml);
+            return home;
+        }
+
+        /// <summary>Writes HKLaunch.xml and plugins.xml into a settings folder, where given.</summary>
+        public static void Write(string home, string settingXml, string pluginsXml)
+        {
             if (settingXml != null) File.WriteAllText(Path.Combine(home, "HKLaunch", "HKLaunch.xml"), "<Setting>" + settingXml + "</Setting>");
             if (pluginsXml != null) File.WriteAllText(Path.Combine(home, "HKLaunch", "plugins.xml"), "<PluginXML><Plugins>" + pluginsXml + "</Plugins></PluginXML>");
-            return home;
         }
 
         /// <summary>One entry of plugins.xml.</summary>

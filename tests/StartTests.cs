@@ -36,15 +36,12 @@ namespace HKLaunch.Tests
             string home = Launcher.NewHome();
             string boot = Path.Combine(home, "boot.txt");
             Launcher.Script(home, "boot.sh", boot);
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "HKLaunch.xml"),
-                "<Setting><ShowCommandButton>true</ShowCommandButton><SmallIconCommandButton>false</SmallIconCommandButton></Setting>");
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "plugins.xml"), "<PluginXML><Plugins>"
-                + Launcher.Entry("Editor", PluginType.Exe, "/bin/true", "<ShowButton>true</ShowButton>")
+            Launcher.Write(home, "<ShowCommandButton>true</ShowCommandButton><SmallIconCommandButton>false</SmallIconCommandButton>",
+                Launcher.Entry("Editor", PluginType.Exe, "/bin/true", "<ShowButton>true</ShowButton>")
                 + Launcher.Entry("Tools", PluginType.Group)
                 + Launcher.Entry("Inner", PluginType.Web, "http://localhost/", "<GroupName>Tools</GroupName>")
                 + Launcher.Entry("Boot", PluginType.Startup, Path.Combine(home, "boot.sh"))
-                + Launcher.Entry("Off", "", "/bin/true", "<Enable>false</Enable>")
-                + "</Plugins></PluginXML>");
+                + Launcher.Entry("Off", "", "/bin/true", "<Enable>false</Enable>"));
             using (var app = new Launcher(home))
             {
                 app.WaitShown();
@@ -67,9 +64,8 @@ namespace HKLaunch.Tests
             string work = Directory.CreateDirectory(Path.Combine(home, "work")).FullName;
             string output = Path.Combine(home, "out.txt");
             string script = Launcher.Script(home, "run.sh", output);
-            File.WriteAllText(Path.Combine(home, "HKLaunch", "plugins.xml"), "<PluginXML><Plugins>"
-                + Launcher.Entry("Run", PluginType.Exe, script, $"<Argument>one two</Argument><WorkingDirectory>{work}</WorkingDirectory>")
-                + "</Plugins></PluginXML>");
+            Launcher.Write(home, null,
+                Launcher.Entry("Run", PluginType.Exe, script, $"<Argument>one two</Argument><WorkingDirectory>{work}</WorkingDirectory>"));
             using (var app = new Launcher(home))
             {
                 app.WaitShown();
