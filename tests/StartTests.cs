@@ -124,7 +124,8 @@ namespace HKLaunch.Tests
         [Fact]
         public void OptionsChangedAreSavedAndApplied()
         {
-            string home = Launcher.NewHome(null, Launcher.Entry("A", PluginType.Exe, "/bin/true", "<ShowButton>true</ShowButton>"));
+            string home = Launcher.NewHome(null, Launcher.Entry("A", PluginType.Exe, "/bin/true", "<ShowButton>true</ShowButton>")
+                + Launcher.Entry("B", PluginType.Exe, "/bin/true", "<ShowButton>true</ShowButton>"));
             using (var app = new Launcher(home))
             {
                 app.WaitShown();
@@ -140,6 +141,11 @@ namespace HKLaunch.Tests
                 app.Click(option, "cmd_ok");
                 app.Until(() => app.Do(f => f.Visible), "the button bar");
                 Assert.Equal(FlowDirection.TopDown, app.Do(f => f.ButtonFlowDirection));
+                var buttons = (FlowLayoutPanel)Launcher.Field(app.Form, "panel_button");
+                Point[] places = app.Do(f => buttons.Controls.Cast<Control>().Select(c => c.Location).ToArray());
+                Assert.Equal(2, places.Length);
+                Assert.Equal(places[0].X, places[1].X);
+                Assert.True(places[1].Y > places[0].Y, "the second button stands under the first");
                 Assert.Equal(0.8, app.Do(f => f.DeactivateOpacity), 3);
                 var saved = (Setting)new XmlSerializer(typeof(Setting)).Deserialize(new StringReader(File.ReadAllText(Path.Combine(app.AppDir, "HKLaunch.xml"))));
                 Assert.True(saved.ShowCommandButton);
