@@ -9,7 +9,7 @@ namespace HKLaunch.Tests
 {
     /// <summary>
     /// The plugin list and the edit dialog: a name is asked for, a new entry leaves a group, a
-    /// dropped URL goes into a group.
+    /// dropped URL goes into a group, a group is not dropped into itself.
     /// </summary>
     public class EditSlipTests
     {
@@ -83,6 +83,26 @@ namespace HKLaunch.Tests
                 Assert.Equal(new[] { "G", "In", "After", "http://localhost/x" }, app.Do(f => list.PluginList.Select(p => p.Name).ToArray()));
                 Assert.Equal("G", app.Do(f => list.PluginList[3].GroupName));
                 Assert.Equal(new[] { "In", "http://localhost/x" }, app.Do(f => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
+            }
+        }
+
+        [Fact]
+        public void GroupDroppedOnItsOwnChildStaysWhereItWas()
+        {
+            var (app, list, tree) = OpenList();
+            using (app)
+            {
+                app.Post(f =>
+                {
+                    tree.ExpandAll();
+                    Rectangle bounds = tree.Nodes[0].Nodes[0].Bounds;
+                    Point at = tree.PointToScreen(new Point(bounds.X + 2, bounds.Y + bounds.Height / 2));
+                    Launcher.Call(list, "tree_plugins_DragDrop", tree, new DragEventArgs(new DataObject(tree.Nodes[0]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                });
+                Assert.Null(app.Message());
+                Assert.Equal(new[] { "G", "After" }, app.Do(f => tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
+                Assert.Equal(new[] { "In" }, app.Do(f => tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
+                Assert.Equal(new[] { "G", "In", "After" }, app.Do(f => list.PluginList.Select(p => p.Name).ToArray()));
             }
         }
     }

@@ -74,6 +74,11 @@ namespace HKLaunch.Tests
                 Assert.Equal(Resources.MenuPluginHotKeyToEnabled, app.Do(f => toggle.Text));
                 Assert.NotSame(on, app.Do(f => tray.Icon));
                 Assert.Equal(-1, app.Do(f => f.Plugins[0].HotKeyID));
+                // the list editor, closed, leaves them released
+                app.Click(app.Form, "menu_edit");
+                app.Click(app.WaitFor<form_pluginList>(), "cmd_cancel");
+                app.Until(() => app.Do(f => f.ShowingDialog == null), "the list to close");
+                Assert.Equal(-1, app.Do(f => f.Plugins[0].HotKeyID));
                 app.HotKey(id);
                 app.Do(f => toggle.PerformClick());
                 Assert.True(app.Do(f => f.EnablePluginHotKey));

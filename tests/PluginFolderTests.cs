@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using HKPlugin;
 using Xunit;
@@ -33,7 +35,7 @@ namespace HKLaunch.Tests
     public class ProbeArgs : IBalloonClickedArgs { }
 
     /// <summary>
-    /// Plugins from the plugin folder: loaded, listed, run.
+    /// Plugins from the plugin folder: loaded, listed, run, their icons released.
     /// </summary>
     public class PluginFolderTests
     {
@@ -104,6 +106,17 @@ namespace HKLaunch.Tests
                 Assert.Equal((1, 1, 1), (probe.Initialized, probe.Loaded, probe.Updated));
                 Assert.Same(probe, app.Do(f => f.Plugins.Single(p => p.Name == "Probe").Plugin));
             }
+        }
+
+        [Fact]
+        public void DisposedPluginNoLongerGivesItsDestroyedIcon()
+        {
+            var probe = new ProbePlugin();
+            var icon = new Icon(SystemIcons.Application, 16, 16);
+            typeof(HKPluginBase).GetField("m_smallIcon", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(probe, icon);
+            Assert.Same(icon, probe.IconSmall);
+            probe.Dispose();
+            Assert.NotSame(icon, probe.IconSmall);
         }
 
         [Fact]

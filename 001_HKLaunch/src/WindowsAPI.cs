@@ -49,6 +49,8 @@ namespace HKLaunch {
 
         [DllImport("USER32.DLL")]
         public static extern bool SetForegroundWindow(IntPtr hWnd);
+        [DllImport("User32.dll", EntryPoint = "DestroyIcon")]
+        extern private static bool DestroyIcon(IntPtr hIcon);
 
 	//	SHGetFileInfo関数: SHGetFileInfoへ渡す、受け取りデータ型
 	private struct SHFILEINFO {
@@ -87,7 +89,10 @@ namespace HKLaunch {
                 // Icon built from an empty handle.
                 if (hSuccess != IntPtr.Zero) {
                     // アイコンのハンドルからIconを作成して返す
-                    return Icon.FromHandle(shinfo.hIcon);
+                    // 返すIconはハンドルの複製を持ち、元のハンドルは破棄する
+                    Icon icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+                    DestroyIcon(shinfo.hIcon);
+                    return icon;
                 }
                 else {
                     // Callers must handle null: an unreadable or missing path yields no icon
@@ -120,7 +125,10 @@ namespace HKLaunch {
                 // still requests the large icon.
                 if (hSuccess != IntPtr.Zero) {
                     // アイコンのハンドルからIconを作成して返す
-                    return Icon.FromHandle(shinfo.hIcon);
+                    // 返すIconはハンドルの複製を持ち、元のハンドルは破棄する
+                    Icon icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+                    DestroyIcon(shinfo.hIcon);
+                    return icon;
                 }
                 else {
                     return null;

@@ -1228,6 +1228,14 @@ namespace HKLaunch {
 
                 try {
                     this.SuspendLayout();
+                    // The old buttons and their images are released before the bar is rebuilt.
+                    while (panel_button.Controls.Count > 0) {
+                        Button cmd = (Button)panel_button.Controls[0];
+                        if (cmd.Image != null) {
+                            cmd.Image.Dispose();
+                        }
+                        cmd.Dispose();
+                    }
                     panel_button.Controls.Clear();
                     expandPlugins(false, null, menu_plugin.Items);
                     this.ResumeLayout();
@@ -1272,7 +1280,10 @@ namespace HKLaunch {
                 if( this.ToggleHotKey != 0 ) {
                     WindowsAPI.SetHotKey( this.Handle, HOTKEY_ID_TOGGLE, this.ToggleHotKey, this.ToggleHotKeyLWin );
                 }
-                setPluginHotKey();
+                // Plugin hotkeys are registered only while they are enabled from the tray menu.
+                if( EnablePluginHotKey ) {
+                    setPluginHotKey();
+                }
             } catch {
                 throw;
             }
@@ -1531,8 +1542,13 @@ namespace HKLaunch {
                     // The edited values are copied into the existing m_setting object, so other
                     // holders of that object see the new values.
                     form_opt.OptionSetting.CopyTo( m_setting );
-                    saveSetting();
-                    reflectSetting();
+                    // The settings are applied even when saving fails, so the released hotkeys
+                    // are registered again.
+                    try {
+                        saveSetting();
+                    } finally {
+                        reflectSetting();
+                    }
                 } catch(Exception ex) {
                     MessageBox.Show(Properties.Resources.MsgSaveSettingError + Properties.Resources.MsgDetail + ex.Message
                         , Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error );

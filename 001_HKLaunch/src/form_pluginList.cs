@@ -166,7 +166,7 @@ namespace HKLaunch
             // 
             // openFileDialog
             // 
-            this.openFileDialog.Filter = "\"CSVファイル|*.csv|すべてのファイル|*.*\"";
+            this.openFileDialog.Filter = "CSVファイル|*.csv|すべてのファイル|*.*";
             // 
             // form_pluginList
             // 
@@ -984,9 +984,14 @@ namespace HKLaunch
 					TreeNode source = (TreeNode)e.Data.GetData( typeof( TreeNode ) );
 					Point pos = tree.PointToClient( new Point( e.X, e.Y ) );
 					TreeNode target = tree.GetNodeAt( pos );
+					TreeNode ancestor = target;
+					while( ( ancestor != null ) && ( ancestor != source ) )
+					{
+						ancestor = ancestor.Parent;
+					}
 
-					//ドロップ先があり、ドラッグ元と異なる場合
-					if( ( target != null ) && ( target != source ) )
+					//ドロップ先があり、ドラッグ元ともその子孫とも異なる場合
+					if( ( target != null ) && ( target != source ) && ( ancestor == null ) )
 					{
 						PluginStatus sourcePlugin = m_pluginList.Find( delegate( PluginStatus item ) { return source.Text == item.Name; } );
 						if( sourcePlugin == null )
@@ -1341,6 +1346,7 @@ namespace HKLaunch
 						this.m_pluginList.Add( newPlugin );
 					}
 				}
+				reader.Close();
 			}
 		}
 		#endregion

@@ -126,18 +126,20 @@ namespace HKPlugin
         #endregion
 
         /// <summary>
-        /// Dispose has no guard, so a second call or the finalizer after an explicit call destroys
-        /// the same handles again.
+        /// Each handle is destroyed once and its cache cleared, so a second call or the finalizer
+        /// after an explicit call does nothing, and the next read fetches the icon again.
         /// </summary>
         public void Dispose()
         {
             if (this.m_smallIcon != null)
             {
                 WindowsAPI.destroyIcon(this.m_smallIcon);
+                this.m_smallIcon = null;
             }
             if (this.m_largeIcon != null)
             {
                 WindowsAPI.destroyIcon(this.m_largeIcon);
+                this.m_largeIcon = null;
             }
         }
 

@@ -55,9 +55,9 @@ namespace HKPlugin
                 if (WorkingDirectory.Length > 0) psi.WorkingDirectory = WorkingDirectory;
 
                 Process process = Process.Start(psi);
-                // Priority is set only after start; Process.Start can return null when no new
-                // process starts, and then this line throws.
-                if (Priority != ProcessPriorityClass.Normal) process.PriorityClass = Priority;
+                // Priority is set only after start, and only when a new process started;
+                // Process.Start returns null when no new process starts.
+                if (process != null && Priority != ProcessPriorityClass.Normal) process.PriorityClass = Priority;
 
                 return process;
             }catch

@@ -77,13 +77,14 @@ namespace HKPlugin
             }
             else
             {
-                // Matches the name against the enum names; an unknown name yields an empty path.
-                foreach (Environment.SpecialFolder sf in
-                 Enum.GetValues(typeof(Environment.SpecialFolder)))
+                // Matches the name against every enum name, also names that share a value with
+                // another; an unknown name yields an empty path.
+                foreach (string sf in
+                 Enum.GetNames(typeof(Environment.SpecialFolder)))
                 {
-                    if (specialFolder == sf.ToString())
+                    if (specialFolder == sf)
                     {
-                        path = Environment.GetFolderPath(sf);
+                        path = Environment.GetFolderPath((Environment.SpecialFolder)Enum.Parse(typeof(Environment.SpecialFolder), sf));
                         break;
                     }
                 }

@@ -14,14 +14,15 @@ namespace HKPlugin
         {
             get
             {
-                // The fetched icon is never stored in the cache field, so each read asks the shell
-                // again.
+                // The fetched icon is stored in the cache field, so the shell is asked once and
+                // Dispose destroys it.
                 if (this.m_smallIcon != null) return this.m_smallIcon;
 
 
                 string smStartup = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
 
-                return WindowsAPI.getSmallIcon(smStartup);
+                this.m_smallIcon = WindowsAPI.getSmallIcon(smStartup);
+                return this.m_smallIcon;
             }
         }
 
@@ -34,7 +35,8 @@ namespace HKPlugin
                 
                 string smStartup = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
 
-                return WindowsAPI.getLargeIcon(smStartup);
+                this.m_largeIcon = WindowsAPI.getLargeIcon(smStartup);
+                return this.m_largeIcon;
             }
         }
     }

@@ -9,16 +9,16 @@ namespace HKPlugin
     public abstract class HKPluginWeb : HKPluginBase, IHKPluginWeb
     {
         /// <summary>
-        /// Web items show the default browser icon, looked up on every read without caching.
+        /// Web items show the default browser icon, looked up once and cached until Dispose.
         /// </summary>
         public override System.Drawing.Icon IconSmall
         {
-            get { return WindowsAPI.getSmallIcon(GetDefaultBrowserExePath()); }
+            get { return this.m_smallIcon ?? (this.m_smallIcon = WindowsAPI.getSmallIcon(GetDefaultBrowserExePath())); }
         }
 
         public override System.Drawing.Icon IconLarge
         {
-            get { return WindowsAPI.getLargeIcon(GetDefaultBrowserExePath()); }
+            get { return this.m_largeIcon ?? (this.m_largeIcon = WindowsAPI.getLargeIcon(GetDefaultBrowserExePath())); }
         }
 
         public virtual string URL
@@ -60,7 +60,8 @@ namespace HKPlugin
         {
             string result = string.Empty;
 
-            RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyPath);
+            // The key is closed on every return path.
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyPath))
             if (key != null)
             {
                 //Trim parameters.
