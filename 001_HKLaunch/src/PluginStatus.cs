@@ -236,7 +236,7 @@ namespace HKLaunch {
         /// </summary>
         private IHKPlugin createPlugin() {
             if (Type == PluginType.Folder) {
-                return new HKFoloer(Name, Description, SpecialFolder, Path, WindowStyle, VisibleFolderTree);
+                return new HKFolder(Name, Description, SpecialFolder, Path, WindowStyle, VisibleFolderTree);
             } else if (Type == PluginType.File) {
                 return new HKFile(Name, Description, Path, WorkingDirectory, WindowStyle);
             } else if (Type == PluginType.Web) {

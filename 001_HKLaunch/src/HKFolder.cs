@@ -8,7 +8,7 @@ namespace HKLaunch
     /// <summary>
     /// フォルダのプラグインクラス
     /// </summary>
-    public class HKFoloer : HKPluginFolder, IHKPluginMenuItem, IHKDynamicPlugin
+    public class HKFolder : HKPluginFolder, IHKPluginMenuItem, IHKDynamicPlugin
     {
         private string m_name;
         private string m_description;
@@ -27,7 +27,7 @@ namespace HKLaunch
         /// <param name="path">フォルダのパス（設定ファイルの「ファイル名」で指定されたパス）</param>
         /// <param name="windowStyle">ウィンドウスタイル（Normal:通常、Minimized:最小化、Maximized:最大化）</param>
         /// <param name="visibleFolderTree">フォルダの表示形式（true:階層表示、false:１階層のみ）</param>
-        public HKFoloer(string name, string description, string specialFolder, string path, ProcessWindowStyle windowStyle, bool visibleFolderTree)
+        public HKFolder(string name, string description, string specialFolder, string path, ProcessWindowStyle windowStyle, bool visibleFolderTree)
         {
             // 名前（起動時に表示される名前）
             m_name = name;
