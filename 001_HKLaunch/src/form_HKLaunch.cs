@@ -746,14 +746,14 @@ namespace HKLaunch {
                             PluginStatus tempPlugin = item; 
                             tempPluginName = tempPlugin.Name;
                             if (tempPlugin.IsPlugin) {
-                                IHKPlugin findedPlugin = allPlugins.Find(p => (p is IHKPluginName && ((IHKPluginName)p).Name == tempPlugin.Name));
-                                if (findedPlugin == null) {
+                                IHKPlugin foundPlugin = allPlugins.Find(p => (p is IHKPluginName && ((IHKPluginName)p).Name == tempPlugin.Name));
+                                if (foundPlugin == null) {
                                     continue;
                                 }
-                                tempPlugin.Plugin = findedPlugin;
+                                tempPlugin.Plugin = foundPlugin;
                                 // A matched plugin is removed from the list so two entries with
                                 // the same name cannot share one instance.
-                                allPlugins.Remove(findedPlugin);
+                                allPlugins.Remove(foundPlugin);
                             }
                             m_plugins.Add(tempPlugin);
                         }

@@ -539,10 +539,10 @@ namespace HKLaunch
 				{
 					if( node.Nodes.Count > 0 )
 					{
-						TreeNode findedNode = findNode( nodeName, node.Nodes );
-						if( findedNode != null )
+						TreeNode foundNode = findNode( nodeName, node.Nodes );
+						if( foundNode != null )
 						{
-							return findedNode;
+							return foundNode;
 						}
 					}
 				}

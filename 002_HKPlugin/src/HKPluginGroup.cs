@@ -19,9 +19,9 @@ namespace HKPlugin
                 if (this.m_smallIcon != null) return this.m_smallIcon;
 
 
-                string smStartup = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
+                string programsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
 
-                this.m_smallIcon = WindowsAPI.getSmallIcon(smStartup);
+                this.m_smallIcon = WindowsAPI.getSmallIcon(programsFolder);
                 return this.m_smallIcon;
             }
         }
@@ -33,9 +33,9 @@ namespace HKPlugin
                 if (this.m_largeIcon != null) return this.m_largeIcon;
 
                 
-                string smStartup = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
+                string programsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
 
-                this.m_largeIcon = WindowsAPI.getLargeIcon(smStartup);
+                this.m_largeIcon = WindowsAPI.getLargeIcon(programsFolder);
                 return this.m_largeIcon;
             }
         }

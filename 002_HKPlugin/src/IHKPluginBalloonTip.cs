@@ -12,7 +12,7 @@ namespace HKPlugin
         private string m_balloonTipTitle = "";
         private string m_balloonTipText = "";
         private BalloonClicked m_balloonTipClicked;
-        private IBalloonClickedArgs m_balloonTipClikedArgs;
+        private IBalloonClickedArgs m_balloonTipClickedArgs;
         private bool m_shown;
 
         public balloonTipInfo(ToolTipIcon icon, string title, string text, BalloonClicked clicked, IBalloonClickedArgs args)
@@ -21,7 +21,7 @@ namespace HKPlugin
             this.m_balloonTipTitle = title;
             this.m_balloonTipText = text;
             this.m_balloonTipClicked = clicked;
-            this.m_balloonTipClikedArgs = args;
+            this.m_balloonTipClickedArgs = args;
         }
 
         public ToolTipIcon BalloonTipIcon
@@ -45,7 +45,7 @@ namespace HKPlugin
         }
         public IBalloonClickedArgs BalloonClickedArgs
         {
-            get { return this.m_balloonTipClikedArgs; }
+            get { return this.m_balloonTipClickedArgs; }
         }
 
         /// <summary>
