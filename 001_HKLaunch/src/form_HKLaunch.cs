@@ -743,19 +743,18 @@ namespace HKLaunch {
                     using (FileStream fs = new FileStream(pluginxml.XmlFilename, FileMode.Open)) {
                         PluginXML loadedPluginXml = (PluginXML)pluginSerializer.Deserialize(fs);
                         foreach (PluginStatus item in loadedPluginXml.Plugins) {
-                            PluginStatus tempPlugin = item; 
-                            tempPluginName = tempPlugin.Name;
-                            if (tempPlugin.IsPlugin) {
-                                IHKPlugin foundPlugin = allPlugins.Find(p => (p is IHKPluginName && ((IHKPluginName)p).Name == tempPlugin.Name));
+                            tempPluginName = item.Name;
+                            if (item.IsPlugin) {
+                                IHKPlugin foundPlugin = allPlugins.Find(p => (p is IHKPluginName && ((IHKPluginName)p).Name == item.Name));
                                 if (foundPlugin == null) {
                                     continue;
                                 }
-                                tempPlugin.Plugin = foundPlugin;
+                                item.Plugin = foundPlugin;
                                 // A matched plugin is removed from the list so two entries with
                                 // the same name cannot share one instance.
                                 allPlugins.Remove(foundPlugin);
                             }
-                            m_plugins.Add(tempPlugin);
+                            m_plugins.Add(item);
                         }
                     }
                 }

@@ -999,8 +999,7 @@ namespace HKLaunch
 							return;
 						}
 
-						PluginStatus targetPlugin = null;
-						targetPlugin = m_pluginList.Find( delegate( PluginStatus item ) { return target.Text == item.Name; } );
+						PluginStatus targetPlugin = m_pluginList.Find( delegate( PluginStatus item ) { return target.Text == item.Name; } );
 						if( targetPlugin == null )
 						{
 							return;
@@ -1271,8 +1270,7 @@ namespace HKLaunch
 		/// </remarks>
 		private void cmd_readCSV_Click( object sender, EventArgs e )
 		{
-			DialogResult result = this.openFileDialog.ShowDialog();
-			if( result == DialogResult.OK )
+			if( this.openFileDialog.ShowDialog() == DialogResult.OK )
 			{
 				// The previous list and tree are cleared before any line is read, so opening a
 				// file wipes the current entries even if no line parses; lines with fewer than 8

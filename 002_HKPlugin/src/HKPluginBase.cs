@@ -151,10 +151,7 @@ namespace HKPlugin
         {
             try
             {
-                ProcessStartInfo psi = PSI;
-                Process process = Process.Start(psi);
-
-                return process;
+                return Process.Start(PSI);
             }catch
             {
                 throw;

@@ -26,9 +26,7 @@ namespace HKPlugin
                 // An empty working directory keeps the process default.
                 if (WorkingDirectory.Length > 0) psi.WorkingDirectory = WorkingDirectory;
 
-                Process process = Process.Start(psi);
-
-                return process;
+                return Process.Start(psi);
             }catch
             {
                 throw;

@@ -59,8 +59,7 @@ namespace HKPlugin
 
                 psi.WindowStyle = WindowStyle;
 
-                Process process = Process.Start(psi);
-                return process;
+                return Process.Start(psi);
             }catch
             {
                 throw;

@@ -38,9 +38,7 @@ namespace HKPlugin
                 ProcessStartInfo psi = new ProcessStartInfo(uri);
                 psi.WindowStyle = WindowStyle;
 
-                Process process = Process.Start(psi);
-
-                return process;
+                return Process.Start(psi);
             }catch
             {
                 throw;
