@@ -32,7 +32,7 @@ namespace HKLaunch
             // stop the item from being built; it just shows no image.
             try
             {
-                m_menuItem.Image =(System.Drawing.Image) this.IconSmall.ToBitmap();
+                m_menuItem.Image = this.IconSmall.ToBitmap();
                 // Set inside the try, so when the icon fails the tooltip is skipped too.
                 m_menuItem.ToolTipText = this.Description;
             }

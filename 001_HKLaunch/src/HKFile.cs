@@ -26,7 +26,7 @@ namespace HKLaunch
             m_menuItem = new System.Windows.Forms.ToolStripMenuItem(this.Name);
             try
             {
-                m_menuItem.Image = (System.Drawing.Image)this.IconSmall.ToBitmap();
+                m_menuItem.Image = this.IconSmall.ToBitmap();
                 m_menuItem.ToolTipText = this.Description;
             }
             catch

@@ -264,7 +264,7 @@ namespace HKLaunch {
 
             // Items that do not implement IHKDynamicPlugin count as plugins. Their paths and
             // arguments are not copied, and only the window style and priority are read.
-            if (((plugin as IHKDynamicPlugin) == null)) {
+            if (!(plugin is IHKDynamicPlugin)) {
                 IsPlugin = true;
                 // The Startup check must come before Exe, because a startup item such as HKStartup
                 // derives from HKPluginExe and would otherwise be typed as Exe.

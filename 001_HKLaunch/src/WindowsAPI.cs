@@ -149,37 +149,37 @@ namespace HKLaunch {
         /// <returns>成功であれば 0 以外, 失敗であれば 0</returns>
         public static int SetHotKey(IntPtr hWnd, int id, Keys hotkey, bool LWin) {
             try {
-                // Modifier collects RegisterHotKey MOD_* bits, which use different values from the
-                // Keys modifier flags.
-                int Modifier = 0;
+                // The modifier collects RegisterHotKey MOD_* bits, which use different values from
+                // the Keys modifier flags.
+                int modifier = 0;
 
                 // 修飾キーを設定
                 if ((hotkey & Keys.Alt) == Keys.Alt) {
-                    Modifier |= MOD_ALT;
+                    modifier |= MOD_ALT;
                 }
                 if ((hotkey & Keys.Control) == Keys.Control) {
-                    Modifier |= MOD_CONTROL;
+                    modifier |= MOD_CONTROL;
                 }
                 if ((hotkey & Keys.Shift) == Keys.Shift) {
-                    Modifier |= MOD_SHIFT;
+                    modifier |= MOD_SHIFT;
                 }
                 // The Keys enum has no modifier flag for the Windows key, so it arrives as a
                 // separate argument.
                 if (LWin) {
-                    Modifier |= MOD_WIN;
+                    modifier |= MOD_WIN;
                 }
                 // RegisterHotKey takes the virtual key alone. The Keys modifier bits must be
                 // stripped, or the key code becomes out of range.
-                int HotKey = (int)hotkey;
+                int keyCode = (int)hotkey;
                 // For example, Keys.Control | Keys.A becomes Keys.A (0x41), with MOD_CONTROL
                 // (0x0002) passed separately.
-                HotKey = (int)(HotKey & ~(int)Keys.Shift);
-                HotKey = (int)(HotKey & ~(int)Keys.Control);
-                HotKey = (int)(HotKey & ~(int)Keys.Alt);
+                keyCode = keyCode & ~(int)Keys.Shift;
+                keyCode = keyCode & ~(int)Keys.Control;
+                keyCode = keyCode & ~(int)Keys.Alt;
                 
                 // A zero result means registration failed, for example when another program
                 // already holds the same key combination for this id.
-                return RegisterHotKey(hWnd, (int)id, (int)(Modifier), (int)(HotKey)); 
+                return RegisterHotKey(hWnd, id, modifier, keyCode);
             }
             catch {
                 throw;
@@ -195,7 +195,7 @@ namespace HKLaunch {
         public static int UnsetHotKey(IntPtr hWnd, int id) {
             try {
                 // The id must be the one passed to SetHotKey for the same window handle.
-                return UnregisterHotKey(hWnd, (int)id);
+                return UnregisterHotKey(hWnd, id);
             }
             catch {
                 throw;

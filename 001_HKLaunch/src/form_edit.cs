@@ -711,7 +711,7 @@ namespace HKLaunch
             }
 
             // ホットキーの重複チェック
-            if ((Keys)hot_key.HotKey != Keys.None || chk_LWin.Checked)
+            if (hot_key.HotKey != Keys.None || chk_LWin.Checked)
             {
                 // Look for another entry that already uses the same key and the same Windows-key
                 // flag. An entry with this entry's own name is skipped, so re-saving an unchanged
