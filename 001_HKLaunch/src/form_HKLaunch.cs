@@ -20,10 +20,7 @@ namespace HKLaunch {
         /// hotkeys.
         /// </summary>
         private const int HOTKEY_PLUGIN = 10;
-        /// <summary>
-        /// This is WM_HOTKEY (0x0312).
-        /// </summary>
-        private const int WM_HOTKEY = 786;
+        private const int WM_HOTKEY = 0x0312;
         #endregion
 
         #region フィールド
